@@ -38,7 +38,7 @@ public class AdmobManager : MonoBehaviour
         
     }
 
-    private void RequestInterstitial()
+    public void RequestInterstitial()
     {
         string adUnitId = "YOUR_ADMOB_INTERSTITIAL_UNIT_ID";
         // Each request replaces the stored interstitial with a new object.

@@ -81,7 +81,7 @@ public class MainUI : MonoBehaviour
     }
 
     /// <summary>
-    /// The popup appears once per visit, but GetQuangCao runs on every call.
+    /// The popup appears once per visit, but a fresh interstitial is requested on every call.
     /// </summary>
     public void HienThongBaoChiaSeFb ()
     {
@@ -91,7 +91,7 @@ public class MainUI : MonoBehaviour
             popupFb.SetText("Chia sẻ facebook để nhận 500K");
             popupFb.gameObject.SetActive(true);
         }
-        QuangCao.Instance.GetQuangCao();
+        AdmobManager.Instance.RequestInterstitial();
     }
 
     public void HienThongBaoCongTienFb ()
