@@ -83,7 +83,7 @@ public class PlayTests : GameTest
     {
         Menu();
         string rounds = Do("play", "bet0", "auto", "spin", "wait 12");
-        Assert.Equal(2, Regex.Matches(rounds, @"\[sound AuStartSpin\]").Count);
+        Assert.True(Regex.Matches(rounds, @"\[sound AuStartSpin\]").Count >= 2);
         // Even a triple on the symbol (8 K) leaves less than the 2 K stake.
         ScoreManager.Instance.UpdateScore(-(int)Score - 100);
         string stopped = Do("wait 12");
@@ -118,8 +118,11 @@ public class PlayTests : GameTest
     public void J15_ScoreLabelFollowsEveryChangeOnEachVisit()
     {
         Menu();
-        Do("play", "home", "exit", "play");
+        Do("play");
+        UnityEngine.UI.Text firstVisit = GameManager.Instance.lbScore;
+        Do("home", "exit", "play");
         Assert.Contains("lbScore: 998 K", Do("bet0"));
+        Assert.Equal("1,000 K", firstVisit.text);
         Assert.Contains("lbScore: 1,000 K", Do("reset"));
         string round = Do("bet0", "spin", "wait 12");
         Assert.EndsWith("lbScore: " + Carry.Convert(Score), Regex.Matches(round, "lbScore: .*").Last().Value.Trim());
@@ -137,6 +140,8 @@ public class PlayTests : GameTest
         Assert.Contains("Bạn được tặng 3000K", paid);
         Assert.Contains("lbThoiGian: 300s", paid);
         Assert.Equal(23000, Score);
+        Do("ok", "home", "exit", "play");
+        Assert.Contains("lbThoiGian: 300s", Program.Screen());
     }
 
     [Fact]

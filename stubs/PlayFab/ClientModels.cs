@@ -49,7 +49,6 @@ namespace PlayFab.ClientModels
 
     public class UpdateUserTitleDisplayNameResult
     {
-        public string DisplayName;
     }
 
     public class ExecuteCloudScriptRequest
@@ -61,7 +60,6 @@ namespace PlayFab.ClientModels
 
     public class ExecuteCloudScriptResult
     {
-        public string FunctionName;
     }
 
     public class GetLeaderboardRequest

@@ -41,7 +41,7 @@ namespace PlayFab
 
         public static void LoginWithCustomID(LoginWithCustomIDRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
         {
-            if (Fails(errorCallback, false))
+            if (Fails(errorCallback))
             {
                 return;
             }
@@ -71,7 +71,7 @@ namespace PlayFab
 
         public static void UpdateUserTitleDisplayName(UpdateUserTitleDisplayNameRequest request, Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
         {
-            if (Fails(errorCallback, true))
+            if (Fails(errorCallback))
             {
                 return;
             }
@@ -83,12 +83,12 @@ namespace PlayFab
             }
             players.Find(x => x.PlayFabId == playFabId).DisplayName = request.DisplayName;
             Server.Save(players);
-            resultCallback(new UpdateUserTitleDisplayNameResult { DisplayName = request.DisplayName });
+            resultCallback(new UpdateUserTitleDisplayNameResult());
         }
 
         public static void ExecuteCloudScript(ExecuteCloudScriptRequest request, Action<ExecuteCloudScriptResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
         {
-            if (Fails(errorCallback, true))
+            if (Fails(errorCallback))
             {
                 return;
             }
@@ -100,12 +100,12 @@ namespace PlayFab
             List<Player> players = Server.Load();
             function(players.Find(x => x.PlayFabId == playFabId), request.FunctionParameter);
             Server.Save(players);
-            resultCallback(new ExecuteCloudScriptResult { FunctionName = request.FunctionName });
+            resultCallback(new ExecuteCloudScriptResult());
         }
 
         public static void GetLeaderboard(GetLeaderboardRequest request, Action<GetLeaderboardResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
         {
-            if (Fails(errorCallback, true))
+            if (Fails(errorCallback))
             {
                 return;
             }
@@ -114,7 +114,7 @@ namespace PlayFab
 
         public static void GetLeaderboardAroundPlayer(GetLeaderboardAroundPlayerRequest request, Action<GetLeaderboardAroundPlayerResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
         {
-            if (Fails(errorCallback, true))
+            if (Fails(errorCallback))
             {
                 return;
             }
@@ -124,14 +124,13 @@ namespace PlayFab
             resultCallback(new GetLeaderboardAroundPlayerResult { Leaderboard = ranking.Skip(start).Take(n).ToList() });
         }
 
-        static bool Fails(Action<PlayFabError> errorCallback, bool needsLogin)
+        static bool Fails(Action<PlayFabError> errorCallback)
         {
-            string message = Offline ? "Cannot connect to the server" : needsLogin && playFabId == null ? "Not logged in" : null;
-            if (message != null)
+            if (Offline)
             {
-                errorCallback(new PlayFabError { ErrorMessage = message });
+                errorCallback(new PlayFabError { ErrorMessage = "Cannot connect to the server" });
             }
-            return message != null;
+            return Offline;
         }
 
         /// <summary>Players with that statistic, highest first, positions from 0.</summary>

@@ -237,7 +237,7 @@ namespace UnityEngine
         {
             string dir = Path.Combine(AppContext.BaseDirectory, "Resources");
             string file = Directory.GetFiles(dir, path + ".*").FirstOrDefault();
-            return file == null ? null : new TextAsset { name = path, text = File.ReadAllText(file) };
+            return file == null ? null : new TextAsset { text = File.ReadAllText(file) };
         }
     }
 

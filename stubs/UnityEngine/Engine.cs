@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float Frame = 1 / 60f;
+        const float Frame = 1 / 60f;
 
         /// <summary>The host's scene builders by scene name.</summary>
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
