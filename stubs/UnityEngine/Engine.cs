@@ -80,7 +80,7 @@ namespace UnityEngine
         /// <summary>Sends a message such as OnApplicationPause to every live script.</summary>
         public static void Send(string message, params object[] args)
         {
-            foreach (MonoBehaviour mb in Behaviours().Where(Live))
+            foreach (MonoBehaviour mb in Behaviours().Where(Live).ToList())
             {
                 Call(mb, message, args);
             }
