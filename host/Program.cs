@@ -3,6 +3,7 @@
 // input field, "esc" presses Escape, "wait N" lets N seconds of game time pass. After each
 // command a short run of frames, then the screen as text.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -96,7 +97,8 @@ public static class Program
     public static string Screen()
     {
         StringBuilder sb = new StringBuilder("== " + Engine.Scene + " ==\n");
-        foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy))
+        List<GameObject> visible = Engine.Objects.Where(o => o.activeInHierarchy).ToList();
+        foreach (GameObject go in visible)
         {
             Text t = go.GetComponent<Text>();
             if (t != null && t.text != string.Empty)
@@ -104,7 +106,6 @@ public static class Program
                 sb.AppendLine(go.name + ": " + t.text + (t.color.Equals(Color.yellow) ? " (yellow)" : string.Empty));
             }
         }
-        var visible = Engine.Objects.Where(o => o.activeInHierarchy);
         sb.AppendLine("buttons: " + string.Join(" ", visible.Where(o => o.GetComponent<Button>()?.interactable == true).Select(o => o.name)));
         foreach (InputField field in visible.Select(o => o.GetComponent<InputField>()).Where(c => c != null))
         {
