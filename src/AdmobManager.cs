@@ -17,14 +17,7 @@ public class AdmobManager : MonoBehaviour
             Instance = this;
             DontDestroyOnLoad(gameObject);
 
-            // Must run before the handler is attached below, since the handler is attached to the
-            // interstitial created here.
             RequestInterstitial();
-
-            interstitial.OnAdClosed += delegate (object sender, EventArgs e)
-            {
-                RequestInterstitial();
-            };
         }
         else
         {
@@ -41,8 +34,13 @@ public class AdmobManager : MonoBehaviour
     public void RequestInterstitial()
     {
         string adUnitId = "YOUR_ADMOB_INTERSTITIAL_UNIT_ID";
-        // Each request replaces the stored interstitial with a new object.
+        // Each request replaces the stored interstitial with a new object, which requests the next
+        // one when it closes.
         interstitial = new InterstitialAd(adUnitId);
+        interstitial.OnAdClosed += delegate (object sender, EventArgs e)
+        {
+            RequestInterstitial();
+        };
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
     }

@@ -82,8 +82,7 @@ public class ArenaManager : MonoBehaviour
                 // Position is zero-based, so position 0 shows as rank 1.
                 lbXephang.text = string.Format("{0}", result.Leaderboard[0].Position + 1);
                 lbTaiSan.text = Carry.Convert(result.Leaderboard[0].StatValue);
-                // Only the last step hides the loading indicator. On any error, OnPlayFabError
-                // only logs.
+                // The last step hides the loading indicator; on any error OnPlayFabError hides it.
                 m_Loading.HideLoad();
             }, OnPlayFabError);
     }
@@ -91,6 +90,7 @@ public class ArenaManager : MonoBehaviour
     void OnPlayFabError(PlayFabError error)
     {
         Debug.Log(error.ErrorMessage);
+        m_Loading.HideLoad();
     }
     
     void Start()

@@ -65,8 +65,14 @@ public class Slot : MonoBehaviour
                     StartCoroutine(UpdateVitri());
                 }
                 // An image that reached pEnd wraps to one spacing above its predecessor, keeping
-                // the strip continuous.
-                lstImg[i].transform.position = lstImg[temp].transform.position + new Vector3(0, yDistance, 0);
+                // the strip continuous. The first image's predecessor only moves later this frame,
+                // so it wraps above where that one will be.
+                Vector3 viTriTruoc = lstImg[temp].transform.position;
+                if (temp > i)
+                {
+                    viTriTruoc = Vector3.MoveTowards(viTriTruoc, pEnd.transform.position, Speed * Time.deltaTime);
+                }
+                lstImg[i].transform.position = viTriTruoc + new Vector3(0, yDistance, 0);
             }
 
             // Deceleration runs once per image each frame, so the slowdown rate scales with

@@ -10,7 +10,7 @@ public class TimeManager : MonoBehaviour
    
     // get qua
     bool StartCount = false;
-    public static TimeManager Instance { get => instance; set => value = instance; }
+    public static TimeManager Instance { get => instance; set => instance = value; }
    
     float ThoiGianNhanQua = 60;
 

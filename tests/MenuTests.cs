@@ -127,11 +127,11 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void EscapeIgnoredOnTheRankingWhileLoadingShows()
+    public void RankingHidesLoadingWhenACallFailsAndEscapeGoesBack()
     {
         Menu();
         PlayFabClientAPI.Offline = true;
-        Assert.Contains("lbLoading:", Do("ranking", "esc"));
-        Assert.Equal("bxh", Engine.Scene);
+        Assert.DoesNotContain("lbLoading:", Do("ranking"));
+        Assert.Contains("== main ==", Do("esc"));
     }
 }

@@ -54,8 +54,10 @@ public class PlayTests : GameTest
     public void J11_EachShownSymbolPaysStakeTimesCountPlusOne()
     {
         Menu();
-        Do("play", "chip2", "bet0", "bet1", "bet2", "bet3", "bet4", "bet5");
-        string screen = Do("spin", "wait 12");
+        Do("play", "chip2", "bet0", "bet1", "bet2", "bet3", "bet4", "bet5", "spin", "wait 1");
+        float[] y = GameManager.Instance.slot1.lstImg.Select(i => i.transform.position.y).OrderBy(v => v).ToArray();
+        Assert.All(y.Skip(1).Zip(y, (a, b) => a - b), gap => Assert.Equal(Scenes.Spacing, gap, 3));
+        string screen = Do("wait 11");
         var shown = Regex.Matches(screen, "reels: (.*)").Last().Groups[1].Value.Trim().Split(' ').GroupBy(s => s);
         Assert.Equal(940 + shown.Sum(g => 10 * (g.Count() + 1)), Score);
         foreach (var g in shown.Where(g => g.Count() > 1))

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads SDK (not Google's code): an interstitial loads at once and
-// shows as a printed line, then closes.
+// shows once, as a printed line, then closes.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -40,6 +40,7 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             Console.WriteLine("[interstitial ad " + adUnitId + " shows]");
+            loaded = false;
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
