@@ -17,7 +17,7 @@ public interface IListener
 public class EventManager : MonoBehaviour
 {
     private static EventManager instance = null;
-    public static EventManager Instance { get => instance; set => value = instance; }
+    public static EventManager Instance { get => instance; set => instance = value; }
 
     private Dictionary<EVENT_TYPE, List<IListener>> Listeners = new Dictionary<EVENT_TYPE, List<IListener>>();
 

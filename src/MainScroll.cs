@@ -38,8 +38,8 @@ public class MainScroll : MonoBehaviour
         {
             lstImg[i].transform.position = Vector3.MoveTowards(lstImg[i].transform.position, pEnd.transform.position, Speed * Time.deltaTime);
             // An image reaching pEnd is moved one spacing behind its predecessor in the array
-            // (wrapping to the last), keeping the row continuous; this relies on images being
-            // ordered along the path.
+            // (wrapping to the last, which only moves later this frame, so behind where it will
+            // be), keeping the row continuous; this relies on images being ordered along the path.
             if (lstImg[i].transform.position == pEnd.transform.position)
             {
                 int j = i - 1;
@@ -47,7 +47,12 @@ public class MainScroll : MonoBehaviour
                 {
                     j = lstImg.Length - 1;
                 }
-                lstImg[i].transform.position = lstImg[j].transform.position - new Vector3(xDistance, 0,0);
+                Vector3 viTriTruoc = lstImg[j].transform.position;
+                if (j > i)
+                {
+                    viTriTruoc = Vector3.MoveTowards(viTriTruoc, pEnd.transform.position, Speed * Time.deltaTime);
+                }
+                lstImg[i].transform.position = viTriTruoc - new Vector3(xDistance, 0,0);
             }
         }
     }

@@ -6,7 +6,7 @@ public class ScoreManager : MonoBehaviour
     private static ScoreManager instance = null;
     private long Score;
     private string keyScore = "Score";
-    public static ScoreManager Instance { get => instance; set => value = instance; }
+    public static ScoreManager Instance { get => instance; set => instance = value; }
 
     void Awake()
     {

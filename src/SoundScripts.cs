@@ -18,7 +18,7 @@ public class SoundScripts : MonoBehaviour
     public AudioClip Click;
     public AudioClip AuChonTienCuoc;
     
-    public static SoundScripts Instance { get => instance; set => value = instance; }
+    public static SoundScripts Instance { get => instance; set => instance = value; }
     private string KeySEVolume = "SEVolume";
 
     // Use this for initialization

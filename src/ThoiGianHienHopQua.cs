@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class ThoiGianHienHopQua : MonoBehaviour
 {
     private static ThoiGianHienHopQua instance = null;
-    public static ThoiGianHienHopQua Instance { get => instance; set => value = instance; }
+    public static ThoiGianHienHopQua Instance { get => instance; set => instance = value; }
 
     public Button btQua;
     public Text lbThoiGian;

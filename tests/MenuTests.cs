@@ -23,6 +23,8 @@ public class MenuTests : GameTest
     {
         Assert.Contains("banner: bau cua tom ca ga nai", Start());
         Assert.Contains("banner: cua tom ca ga nai bau", Do("wait 1"));
+        float[] x = Engine.Objects.Single(o => o.name == "MainScroll").GetComponent<MainScroll>().lstImg.Select(i => i.transform.position.x).OrderBy(v => v).ToArray();
+        Assert.All(x.Skip(1).Zip(x, (a, b) => a - b), gap => Assert.Equal(Scenes.Spacing, gap, 3));
     }
 
     [Fact]
