@@ -17,7 +17,7 @@ public class ArenaManager : MonoBehaviour
     public LoadingScripts m_Loading;// vật dể có sự load
     
     // update len server diem so cua nguoi choi
-    private void UpdateArenaScore(long value1)
+    private void UpdateArenaScore(long score)
     {
         // The score goes through the UpdateScore CloudScript function. The leaderboard is read
         // only after it succeeds, so it includes the new score.
@@ -26,7 +26,7 @@ public class ArenaManager : MonoBehaviour
             FunctionName = "UpdateScore",
             FunctionParameter = new
             {
-                Score = value1
+                Score = score
             },
             GeneratePlayStreamEvent = true,
 
@@ -50,16 +50,16 @@ public class ArenaManager : MonoBehaviour
         },
             (GetLeaderboardResult result) =>
             {
-                foreach(var item1 in result.Leaderboard)
+                foreach(var entry in result.Leaderboard)
                 {
                     ItemRankScripts item = Instantiate<ItemRankScripts>(m_Item);
                     // Highlights the row that belongs to the logged-in player.
-                    if (item1.PlayFabId == PlayFabAuthManager.PlayFabId)
+                    if (entry.PlayFabId == PlayFabAuthManager.PlayFabId)
                     {
-                        item.SetData(item1, true);
+                        item.SetData(entry, true);
                     }else
                     {
-                        item.SetData(item1, false);
+                        item.SetData(entry, false);
                     }
                     item.transform.SetParent(m_Parent, false);
                 }

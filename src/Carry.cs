@@ -36,18 +36,18 @@ public class Carry : MonoBehaviour
     void LoadCsv()
     {
         // Resources must contain a text asset named mst_Carry.
-        TextAsset t1 = Resources.Load("mst_Carry") as TextAsset;
-        string[] strs = t1.text.Split("\n"[0]);
+        TextAsset csv = Resources.Load("mst_Carry") as TextAsset;
+        string[] lines = csv.text.Split("\n"[0]);
 
-        string[] strs2;
+        string[] cells;
 
         // Line 0 is a header. At most 4 data lines fit the arrays, and each needs a number and a
         // label separated by a comma. With CRLF files, the label keeps a trailing carriage return.
-        for (int i = 1; i < strs.Length; i++)
+        for (int i = 1; i < lines.Length; i++)
         {
-            strs2 = strs[i].Split(","[0]) ;
-            num[i - 1] = long.Parse(strs2[0]);
-            lb[i - 1] = strs2[1];
+            cells = lines[i].Split(","[0]) ;
+            num[i - 1] = long.Parse(cells[0]);
+            lb[i - 1] = cells[1];
         }
     }
 

@@ -45,10 +45,10 @@ public class Slot : MonoBehaviour
             lstImg[i].transform.position = Vector3.MoveTowards(lstImg[i].transform.position, pEnd.transform.position, Speed * Time.deltaTime);
             if (lstImg[i].transform.position == pEnd.transform.position)
             {
-                int temp = i - 1;
-                if (temp < 0)
+                int truoc = i - 1;
+                if (truoc < 0)
                 {
-                    temp = lstImg.Length - 1;
+                    truoc = lstImg.Length - 1;
                 }
                 // Once slowing has dropped below 6, the moment the chosen image reaches pEnd the
                 // speed is cut to 2, which then lets the next check stop the reel.
@@ -67,8 +67,8 @@ public class Slot : MonoBehaviour
                 // An image that reached pEnd wraps to one spacing above its predecessor, keeping
                 // the strip continuous. The first image's predecessor only moves later this frame,
                 // so it wraps above where that one will be.
-                Vector3 viTriTruoc = lstImg[temp].transform.position;
-                if (temp > i)
+                Vector3 viTriTruoc = lstImg[truoc].transform.position;
+                if (truoc > i)
                 {
                     viTriTruoc = Vector3.MoveTowards(viTriTruoc, pEnd.transform.position, Speed * Time.deltaTime);
                 }
