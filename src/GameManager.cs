@@ -395,8 +395,7 @@ public class GameManager : MonoBehaviour , IListener{
         itemDatCuocs[giatri].ShowText(songiam);
         if (lstcuoc[giatri] != 0)
         {
-            int tien = 0;
-            tien = lstcuoc[giatri] * (songiam + 1);
+            int tien = lstcuoc[giatri] * (songiam + 1);
             lstTextThongBao[id].transform.position = itemDatCuocs[giatri].transform.position;
             lstTextThongBao[id].Move(tien,posTien.transform.position);
             SoundScripts.Instance.PlaySoundGetCoin();

@@ -58,7 +58,7 @@ public class PlayFabAuthManager : MonoBehaviour
     public GameObject BtThuLai;
     public GameObject BtHuy;
     public GameObject PopupTangQua;
-    public UnityEngine.UI.Button BtHuyDoiTen;
+    public Button BtHuyDoiTen;
 
     public GameObject PopupDoiTen;
     public Button BtDoiTen;

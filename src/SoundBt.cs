@@ -24,7 +24,7 @@ public class SoundBt : MonoBehaviour
         SoundScripts.Instance.PlayClick();
         // Toggles first, then the icons are refreshed from the new state.
         SoundScripts.Instance.BatAm();
-        Debug.Log(SoundScripts.Instance.m_OnSound.ToString() + "");
+        Debug.Log(SoundScripts.Instance.m_OnSound.ToString());
         if (SoundScripts.Instance.m_OnSound == true)
         {
             OnSound.SetActive(true);

@@ -40,7 +40,7 @@ public class SoundScripts : MonoBehaviour
         if (PlayerPrefs.HasKey("OnSound"))
         {
             // A stored 1 means on; any other stored value means off.
-            m_OnSound = PlayerPrefs.GetInt("OnSound") == 1 ? true : false;
+            m_OnSound = PlayerPrefs.GetInt("OnSound") == 1;
         }
         else
         {
